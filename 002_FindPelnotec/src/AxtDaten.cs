@@ -411,6 +411,7 @@ namespace FindPelnotec
             string neueBelegung = "";
             // Gibt es nur bei deutschen Produkten
             if (country != "AT" && country != "at" && country != "CH" && country != "ch") neueBelegung = name;
+            _axtNameAlt = neueBelegung;
             return neueBelegung;
         }
         /// <summary>
@@ -456,6 +457,7 @@ namespace FindPelnotec
                 }                
             }
             
+            _axtNameNeu = neuerName;
             return neuerName;
         }
 

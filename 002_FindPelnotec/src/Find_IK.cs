@@ -779,11 +779,12 @@ namespace FindPelnotec
             NormDatei = Norm.findNormDatei(_Country, appPath);
             
 
-            try { Opti_normDB = new IK_Optionen(NormDatei); }
+            try
+            {
+                Opti_normDB = new IK_Optionen(NormDatei);
+                Contact = Opti_normDB.Def_EMail;
+            }
             catch { _errorID = 1; }
-
-            // Runs even when the constructor above threw and set _errorID to 1.
-            Contact = Opti_normDB.Def_EMail;
 
             if (_ProductRange_ID == 0) find_IK();
             if (_ProductRange_ID == 1) find_AXT();

@@ -654,55 +654,53 @@ public class Find_IK_Listen
                     tr = dtNorm.Rows[i]["Tragstufe"].ToString();
                     if (s1 == "")
                     {
-                        // The duplicate check always looks in the K list, even when adding to
-                        // another group's list, so a load level already in K is not added to any
-                        // group.
+                        // Each group skips a load level that its own list already holds.
                         if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "K6" && _K.Contains(tr) == false)
                         { _K.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KBH6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KBH6" && _K_BH.Contains(tr) == false)
                         { _K_BH.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KHV6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KHV6" && _K_HV.Contains(tr) == false)
                         { _K_HV.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KWO6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KWO6" && _K_WO.Contains(tr) == false)
                         { _K_WO.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KWU6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KWU6" && _K_WU.Contains(tr) == false)
                         { _K_WU.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "Q6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "Q6" && _Q.Contains(tr) == false)
                         { _Q.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QQ6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QQ6" && _Q_Q.Contains(tr) == false)
                         { _Q_Q.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QP" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QP" && _QP.Contains(tr) == false)
                         { _QP.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPQP" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPQP" && _QP_QP.Contains(tr) == false)
                         { _QP_QP.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPZ" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPZ" && _QPZ.Contains(tr) == false)
                         { _QPZ.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "D" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "D" && _D.Contains(tr) == false)
                         { _D.Add(tr); }
                     }
                     else
                     {
                         if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXT6" && _K.Contains(tr) == false)
                         { _K.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTBH6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTBH6" && _K_BH.Contains(tr) == false)
                         { _K_BH.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTHV6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTHV6" && _K_HV.Contains(tr) == false)
                         { _K_HV.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTWO6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTWO6" && _K_WO.Contains(tr) == false)
                         { _K_WO.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTWU6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "KXTWU6" && _K_WU.Contains(tr) == false)
                         { _K_WU.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QXT6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QXT6" && _Q.Contains(tr) == false)
                         { _Q.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QXTQXT6" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QXTQXT6" && _Q_Q.Contains(tr) == false)
                         { _Q_Q.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPXT" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPXT" && _QP.Contains(tr) == false)
                         { _QP.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPXTQPXT" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPXTQPXT" && _QP_QP.Contains(tr) == false)
                         { _QP_QP.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPZXT" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "QPZXT" && _QPZ.Contains(tr) == false)
                         { _QPZ.Add(tr); }
-                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "DXT" && _K.Contains(tr) == false)
+                        if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "DXT" && _D.Contains(tr) == false)
                         { _D.Add(tr); }
                     }
 

@@ -7,7 +7,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using IK.Datenbank;
-using IK.Datenbank.Extensions;
 using IK.Datenbank.Parameter;
 using LorriNex;
 

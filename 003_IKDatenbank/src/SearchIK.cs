@@ -4,7 +4,6 @@ using System.Linq;
 using LorriNex;
 using IK.Materials;
 using contract.Eingabedaten;
-using contract.Exceptions;
 using System.Data.OleDb;
 using System.Data;
 using System.Globalization;
@@ -1380,7 +1379,7 @@ namespace IK.Datenbank
                     break;
 
                 case "DSD20":
-                    hilfvar[0] = 204;
+                    hilfvar[0] = 20;
                     hilfvar[1] = Math.Pow(hilfvar[0], 2) * Math.PI / 4;
                     hilfvar[2] = 160000;
 

@@ -232,8 +232,7 @@ namespace evtarex
                             lines[counter] = "Country " + geht.Country.ToString(); counter++;
                             lines[counter] = "errorID " + geht.errorID.ToString(); counter++;
                             lines[counter] = "CV " + geht.CV.ToString(); counter++;
-                            // This key is always written with no value after it.
-                            lines[counter] = "DWG_Name "; counter++;
+                            lines[counter] = "DWG_Name " + geht.DWG_Name; counter++;
                             lines[counter] = "IK_Name_Alt " + geht.IK_Name_Alt.ToString(); counter++;
                             lines[counter] = "expansionjoint " + geht.expansionjoint.ToString(); counter++;
                             lines[counter] = "fi_stiffness " + geht.fi_stiffness.ToString(); counter++;

@@ -8,12 +8,12 @@ namespace HLMATH
     public static class Connections
     {
         /// <summary>
-        /// gibt die Ersatzsteifigkeit zurück, die aus Parallelschaltung entsteht
+        /// gibt die Ersatzsteifigkeit zurück, die aus Serienschaltung entsteht
         /// </summary>
-        public static double Parallel(params double[] values)
+        public static double Serial(params double[] values)
         {
-            // These are springs in series (the sum of reciprocals), despite the name: 2 and 2 give
-            // 1. Null gives 0; a zero value makes the reciprocal sum infinite, so the result is 0.
+            // Springs in series: the sum of reciprocals, so 2 and 2 give 1. Null gives 0; a zero
+            // value makes the reciprocal sum infinite, so the result is 0.
             double Ersatzstifigkeit = 0;
             if (values != null)
             {
@@ -28,11 +28,11 @@ namespace HLMATH
         }
 
         /// <summary>
-        /// gibt die Ersatzsteifigkeit zurück, die aus Serienschaltung entsteht
+        /// gibt die Ersatzsteifigkeit zurück, die aus Parallelschaltung entsteht
         /// </summary>
-        public static double Serial(params double[] values)
+        public static double Parallel(params double[] values)
         {
-            // These are springs in parallel (a plain sum), despite the name: 2 and 2 give 4.
+            // Springs in parallel: a plain sum, so 2 and 2 give 4.
             double Ersatzstifigkeit = 0;
             for(int i = 0; i< values.Length; i++)
                 Ersatzstifigkeit = Ersatzstifigkeit + values[i];

@@ -1,5 +1,4 @@
 using contract.Eingabedaten;
-using contract.IO;
 using HLMATH;
 
 namespace LorriNex

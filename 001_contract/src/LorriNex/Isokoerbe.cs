@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using contract;
 using contract.Eingabedaten;
-using contract.IO;
 using HLMATH;
 
 namespace LorriNex
@@ -87,7 +86,7 @@ namespace LorriNex
     #endregion
 
     [DebuggerDisplay("Name {Name}")]
-    public class Pelnotec : FEMInput.IFEIn_Support, IClasseMitNamen, IComparable
+    public class Pelnotec : contract.FEMInput.IFEIn_Support, IClasseMitNamen, IComparable
     {
         #region Konstruktoren
         public Pelnotec(string name, double fi_x, double u_z, double m_min, double m_max, double v_max, double v_min,
@@ -136,8 +135,8 @@ namespace LorriNex
         }
 
         /// <summary>
-        /// Copy constructor. It passes Name where the old name is expected, so NameAlt of the copy
-        /// becomes the source's Name. MinMomentFaktor, K_Phi_Y, PDF1/PDF2 and SG_Ed_MaxMin_pro_m
+        /// Copy constructor. The stored old name is copied even when the source does not show it.
+        /// MinMomentFaktor, K_Phi_Y, PDF1/PDF2 and SG_Ed_MaxMin_pro_m
         /// are not copied.
         /// </summary>
         public Pelnotec(Pelnotec baseIK)
@@ -146,7 +145,7 @@ namespace LorriNex
                    baseIK.Heoehe, baseIK.Daemstoffdicke, baseIK.LaengeOrg, baseIK.Cv, baseIK.Typ,
                    baseIK.F90Text, baseIK.F90, baseIK.Lambda, baseIK.StabLaengBalkon, baseIK.StabLaengDecke,
                    baseIK.Hv, baseIK.WandDicke, baseIK.SchneidKette, baseIK.UeberhFakt, baseIK.MaxAbstandVomFestpunkt,
-                   baseIK.z_PRI, baseIK.ZRd_PRI, baseIK.DRd_PRI, baseIK.Name, baseIK.Kurztext,
+                   baseIK.z_PRI, baseIK.ZRd_PRI, baseIK.DRd_PRI, baseIK.nameAlt, baseIK.Kurztext,
                    baseIK.AltenNamenAnzeigen, baseIK.Materialnummer, baseIK.Lkmax, baseIK.Delta_l_nvw, baseIK.R_eq)
         {}
         #endregion

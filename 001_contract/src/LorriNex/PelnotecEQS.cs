@@ -1,6 +1,5 @@
 using HLMATH;
 using contract.Eingabedaten;
-using contract.IO;
 
 namespace LorriNex
 {

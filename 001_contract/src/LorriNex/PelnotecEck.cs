@@ -59,14 +59,14 @@ namespace LorriNex
             // Während bei eck/Aus mit 50/50 cm Länge die Randskalare an der Lasche konstruiert werden,
             // liegen sie im Sonderfall beim Eckpelnotec am Rand an Lage1 und in der Mitte an Lage 2.
             IKTypen typ = (lage1 ? IKTypen.EXT_L : IKTypen.EXT_R);
-            // Geometry, cover and text data come from the first part only, and the cut chain is
-            // always null.
+            // Geometry and cover data come from the first part only, the texts from the corner, and
+            // the cut chain is always null.
             return new Pelnotec(
                 name, fix, uz, mmin, mmax, vmax, vmin, 
                 IK1.Heoehe, IK1.Daemstoffdicke, IK1.LaengeOrg + IK2.LaengeOrg,
                 IK1.Cv, typ, IK1.F90Text, IK1.F90, lambda, stbald, stldcl,
                 IK1.Hv, IK1.WandDicke, null, IK1.UeberhFakt, IK1.MaxAbstandVomFestpunkt,
-                IK1.z_PRI, IK1.ZRd_PRI, IK1.DRd_PRI, IK1.NameAlt, IK1.Kurztext, IK1.AltenNamenAnzeigen, IK1.Materialnummer, IK1.Lkmax, IK1.Delta_l_nvw, IK1.R_eq);
+                IK1.z_PRI, IK1.ZRd_PRI, IK1.DRd_PRI, nameAlt, kurztext, IK1.AltenNamenAnzeigen, IK1.Materialnummer, IK1.Lkmax, IK1.Delta_l_nvw, IK1.R_eq);
         }
         //Beschreibungstexte überschreiben
         public override string Beschr_vrd

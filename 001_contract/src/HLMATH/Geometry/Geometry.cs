@@ -42,8 +42,6 @@ namespace HLMATH.Geometry
         {
             StartPnt = startPnt;
             EndPnt = endPnt;
-            // Vector is normalized here, but Reverse sets it without normalizing; after a Reverse
-            // it has the full length of the section.
             Vector = new Vector(startPnt, endPnt).GetEinhVektor();
             Length = PointD.GetDistance(startPnt, endPnt);
         }
@@ -64,7 +62,7 @@ namespace HLMATH.Geometry
             var Pnt = StartPnt;
             StartPnt = EndPnt;
             EndPnt = Pnt;
-            Vector = new Vector(StartPnt, EndPnt);
+            Vector = new Vector(StartPnt, EndPnt).GetEinhVektor();
         }
 
         /// <summary>

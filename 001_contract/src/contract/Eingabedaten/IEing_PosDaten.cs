@@ -5,7 +5,7 @@ namespace contract.Eingabedaten
     /// <summary>
     /// Balkontyp
     /// </summary>
-    public enum BalkTypen { Rechteck, Loggia, Inneneck, Ausseneck }
+    public enum BalkTypen { Rechteck, Loggia, Inneneck, Ausseneck, K = Rechteck, L = Loggia, IE = Inneneck, AE = Ausseneck }
 
     /// <summary>
     /// Schnittstelle für Positionsdaten

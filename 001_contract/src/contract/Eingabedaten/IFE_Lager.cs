@@ -3,11 +3,11 @@ namespace contract.Eingabedaten
     /// <summary>
     /// Auflagerungsgeometrie
     /// </summary>
-    public enum AnschlGeometrie { PlattePlatte, WandOben, WandUnten}
+    public enum AnschlGeometrie { PlattePlatte, WandOben, WandUnten, IBK, IRK, OBK, Lotrecht, PlatteWandOben = WandOben, PlatteWandUnten = WandUnten }
     /// <summary>
     /// Auflagerungsstatik
     /// </summary>
-    public enum AuflagerStatik { Auto, M_Q, Q, Frei}
+    public enum AuflagerStatik { Auto, M_Q, Q, Frei, Kaltlager}
 
     /// <summary>
     /// A support region along one edge: its length, the support situation it refers to, and the
