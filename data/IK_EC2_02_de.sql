@@ -1,7 +1,7 @@
--- Sample norm database for Germany (sample data, not product data). The build turns this file
--- into IK_EC2_02_de.sikdb beside evtarex.exe and the test exe with sqlite3.
--- IK_stat_typ holds LorriNex.IKTypen numbers: 44 unbekannt (the standard search), 18 KE (corner).
-CREATE TABLE Optionen (ID SMALLINT, Option TEXT, Wert TEXT);
+-- Sample norm database for Germany (sample data, not product data). The build turns schema.sql
+-- and this file into IK_EC2_02_de.sikdb beside evtarex.exe and the test exe with sqlite3.
+-- IK_stat_typ holds LorriNex.IKTypen numbers: 44 unbekannt (the standard search), 18 KE (corner),
+-- 17 A (parapet elements, which no balcony search lists).
 INSERT INTO Optionen VALUES
  (1, 'Def_Balkon_K', '1'), (2, 'Def_Balkon_L', '1'), (3, 'Def_Balkon_IE', '1'), (4, 'Def_Balkon_AE', '0'),
  (5, 'Def_Feuerwiderstand', 'R'), (6, 'Def_NormVersion', '10.1'), (7, 'Def_QPZ', '1'),
@@ -20,28 +20,14 @@ INSERT INTO Optionen VALUES
  (46, 'Def_Psi_e', '0.15'), (47, 'Def_Psi_i', '0.1'), (48, 'Def_Rs_Ventilation_WS', '0.13'),
  (49, 'Def_Rs_Ventilation_FS', '0.08');
 
-CREATE TABLE concrete (Name TEXT, ElastMod DOUBLE, PoissonRat DOUBLE, WeightDens DOUBLE, ComboView BIT, IK_calc BIT);
 INSERT INTO concrete VALUES ('C20/25', 30000, 0.2, 25, 1, 1), ('C25/30', 31000, 0.2, 25, 1, 1), ('C30/37', 33000, 0.2, 25, 1, 1);
 
-CREATE TABLE DATA_DSH (Wert SMALLINT);
 INSERT INTO DATA_DSH VALUES (180), (200), (220);
-CREATE TABLE DATA_DSD (Wert SMALLINT);
 INSERT INTO DATA_DSD VALUES (80), (120);
-CREATE TABLE DATA_CV (Wert SMALLINT);
 INSERT INTO DATA_CV VALUES (30), (35), (50);
 
-CREATE TABLE TSGRUPPE (Tragstufe TEXT, IKTYPGRUPPE2 TEXT);
 INSERT INTO TSGRUPPE VALUES ('20', 'K6'), ('30', 'K6'), ('50', 'K6'), ('30', 'Q6'), ('10', 'Q6'), ('10', 'D'),
  ('25', 'KXT6'), ('15', 'KXT6'), ('65', 'KXT6'), ('40', 'KXT6'), ('25', 'QXT6'), ('40', 'QXT6'), ('25', 'KXTHV6');
-
-CREATE TABLE Pelnotec (IK_name TEXT, IK_name_alt TEXT, Kurztext TEXT, Strukturobjekt TEXT, dwg_symbol TEXT,
- DXF_name TEXT, PDF_name0 TEXT, PDF_name1 TEXT, kf_typ TEXT, IKTYPGRUPPE2 TEXT, IKBrandschutzklasse TEXT,
- Eckcode TEXT, cut_chain TEXT, IK_stat_typ SMALLINT, iso_t SMALLINT, iso_h SMALLINT, iso_l SMALLINT, cv SMALLINT,
- fire_r SMALLINT, dis_left SMALLINT, dis_right SMALLINT, dis_h SMALLINT, wall SMALLINT, maxUKD SMALLINT,
- minOKD SMALLINT, fi_stiffness DOUBLE, uz_stiffness DOUBLE, M1_CC1 DOUBLE, M1_CC2 DOUBLE, M1_CC3 DOUBLE,
- M2_CC1 DOUBLE, M2_CC2 DOUBLE, M2_CC3 DOUBLE, Q1_CC1 DOUBLE, Q1_CC2 DOUBLE, Q1_CC3 DOUBLE, Q2_CC1 DOUBLE,
- Q2_CC2 DOUBLE, Q2_CC3 DOUBLE, lambda_0 DOUBLE, lambda_1 DOUBLE, r_eq DOUBLE, h_factor DOUBLE, fix_dist DOUBLE,
- IK_DELTA_L_NVW DOUBLE, lkmax_CC1 DOUBLE, lkmax_CC2 DOUBLE);
 
 INSERT INTO Pelnotec (IK_name, IK_name_alt, Kurztext, Strukturobjekt, dwg_symbol, DXF_name, PDF_name0, PDF_name1,
  IKTYPGRUPPE2, IKBrandschutzklasse, Eckcode, IK_stat_typ, iso_t, iso_h, iso_l, cv, fire_r, dis_left, dis_right,
@@ -65,4 +51,12 @@ INSERT INTO Pelnotec (IK_name, IK_name_alt, Kurztext, Strukturobjekt, dwg_symbol
  ('CXT50-CV35-V10-H200', 'CXT50-V10-CV35-200', 'Pelnotec CXT50-CV35-V10-H200', '3000500', '', 'CXT50.dxf', 'CXT50.pdf', '', 'KXT6', 'R0', NULL, 44, 120, 200, 1000, 35, 0, 100, 100, 0, 200, 0, 0, 15000, 340000, -59, -60, -61, 0, 0, 0, 64, 66, 67, 0, 0, 0, 0.15, 0.17, 1.0, 1.0, 15, 9.5, 2.2, 2.3),
  ('KXT-Eck-10-CV35-H200', 'KXT-Eck-10-V8-CV35-200', 'KXT-Eck-10-CV35-H200', '4000100', '', 'KXTE.dxf', 'KXTE.pdf', '', 'KXT6', 'R0', '2010', 18, 120, 200, 1000, 35, 0, 100, 100, 0, 200, 0, 0, 12000, 300000, -39, -40, -41, 0, 0, 0, 48, 50, 51, 0, 0, 0, 0.26, 0.28, 0.8, 0.8, 10, 9.0, 2.2, 2.3),
  ('KXT-Eck-11-CV35-H200', 'KXT-Eck-11-V8-CV35-200', 'KXT-Eck-11-CV35-H200', '4000110', '', 'KXTE.dxf', 'KXTE.pdf', '', 'KXT6', 'R0', '3011', 18, 120, 200, 500, 35, 0, 100, 100, 0, 200, 0, 0, 14000, 300000, -49, -50, -51, 0, 0, 0, 58, 60, 61, 0, 0, 0, 0.3, 0.32, 0.7, 0.8, 10, 9.0, 2.2, 2.3),
- ('KXT-Eck-12-CV35-H200', 'KXT-Eck-12-V8-CV35-200', 'KXT-Eck-12-CV35-H200', '4000120', '', 'KXTE.dxf', 'KXTE.pdf', '', 'KXT6', 'R0', '3012', 18, 120, 200, 500, 35, 0, 100, 100, 0, 200, 0, 0, 10000, 260000, -29, -30, -31, 0, 0, 0, 38, 40, 41, 0, 0, 0, 0.22, 0.24, 0.9, 0.8, 10, 9.0, 2.2, 2.3);
+ ('KXT-Eck-12-CV35-H200', 'KXT-Eck-12-V8-CV35-200', 'KXT-Eck-12-CV35-H200', '4000120', '', 'KXTE.dxf', 'KXTE.pdf', '', 'KXT6', 'R0', '3012', 18, 120, 200, 500, 35, 0, 100, 100, 0, 200, 0, 0, 10000, 260000, -29, -30, -31, 0, 0, 0, 38, 40, 41, 0, 0, 0, 0.22, 0.24, 0.9, 0.8, 10, 9.0, 2.2, 2.3),
+ ('AXT1-B180-R0', '', 'AXT1-B180-R0', '501180', '', 'AXT1.dxf', 'AXT.pdf', '', 'AXT', 'R0', NULL, 17, 120, 180, 250, 40, 0, 0, 0, 0, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.311, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT1-B180-REI120', '', 'AXT1-B180-REI120', '501180', '', 'AXT1.dxf', 'AXT.pdf', '', 'AXT', 'REI120', NULL, 17, 120, 180, 250, 40, 120, 0, 0, 0, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.324, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT2-B180-R0', '', 'AXT2-B180-R0', '502180', '', 'AXT2.dxf', 'AXT.pdf', '', 'AXT', 'R0', NULL, 17, 120, 180, 250, 40, 0, 0, 0, 0, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.402, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT2-B180-REI120', '', 'AXT2-B180-REI120', '502180', '', 'AXT2.dxf', 'AXT.pdf', '', 'AXT', 'REI120', NULL, 17, 120, 180, 250, 40, 120, 0, 0, 0, 180, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.417, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT1-B200-R0', '', 'AXT1-B200-R0', '501200', '', 'AXT1.dxf', 'AXT.pdf', '', 'AXT', 'R0', NULL, 17, 120, 200, 250, 30, 0, 0, 0, 0, 200, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.286, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT1-B200-REI120', '', 'AXT1-B200-REI120', '501200', '', 'AXT1.dxf', 'AXT.pdf', '', 'AXT', 'REI120', NULL, 17, 120, 200, 250, 30, 120, 0, 0, 0, 200, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.298, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT2-B200-R0', '', 'AXT2-B200-R0', '502200', '', 'AXT2.dxf', 'AXT.pdf', '', 'AXT', 'R0', NULL, 17, 120, 200, 250, 30, 0, 0, 0, 0, 200, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.371, NULL, NULL, 0, 0, NULL, NULL, NULL),
+ ('AXT2-B200-REI120', '', 'AXT2-B200-REI120', '502200', '', 'AXT2.dxf', 'AXT.pdf', '', 'AXT', 'REI120', NULL, 17, 120, 200, 250, 30, 120, 0, 0, 0, 200, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0.385, NULL, NULL, 0, 0, NULL, NULL, NULL);

@@ -197,8 +197,8 @@ namespace evtarex.Tests
         public void SearchIK_GetAllAndIK_Produkt()
         {
             var alle = new SearchIK(Evtarex.NormDE).GetAll();
-            Assert.Equal(18, alle.Rows.Count);
-            Assert.Equal((short)IKTypen.KE, alle.Rows[0]["IK_stat_typ"]);
+            Assert.Equal(26, alle.Rows.Count);
+            Assert.Equal((short)IKTypen.A, alle.Rows[0]["IK_stat_typ"]);
 
             var produkt = new IK_Produkt();
             produkt.IK_Daten(Evtarex.NormDE, "KXT25-CV35-V6-H200");

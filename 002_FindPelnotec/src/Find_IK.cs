@@ -1597,14 +1597,14 @@ namespace FindPelnotec
                     // A non-double cell, for example DBNull, stores λ = 0.
                     double tempLambda = IK_Daten.Rows[k]["lambda_0"] is double ? Convert.ToDouble(IK_Daten.Rows[k]["lambda_0"]) : 0;
 
-                    // The width is read as the three characters after the first "h" in the name.
+                    // The width is read as the three characters after the first "H" in the name.
                     // If those are not digits, Int32.Parse throws. Widths not in the twelve slots
                     // are skipped.
-                    int B_pos = IK_Daten.Rows[k]["IK_name"].ToString().IndexOf("h");
+                    int B_pos = IK_Daten.Rows[k]["IK_name"].ToString().IndexOf("H");
                     int B_value = Int32.Parse(IK_Daten.Rows[k]["IK_name"].ToString().Substring(B_pos + 1, 3));
 
                     if (GetIndexAbhängigB(B_value) != -1)
-                        lambdaAXT1R0[GetIndexAbhängigB(B_value)] = tempLambda;
+                        lambdaABXTR120[GetIndexAbhängigB(B_value)] = tempLambda;
                 }
                 else if (
                           (IK_Daten.Rows[k].Table.Columns.Contains("Kurztext") && IK_Daten.Rows[k]["Kurztext"].ToString().Contains("ABXT") && !IK_Daten.Rows[k]["Kurztext"].ToString().Contains("REI120"))
@@ -1613,7 +1613,7 @@ namespace FindPelnotec
                 {
                     double tempLambda = IK_Daten.Rows[k]["lambda_0"] is double ? Convert.ToDouble(IK_Daten.Rows[k]["lambda_0"]) : 0;
 
-                    int B_pos = IK_Daten.Rows[k]["IK_name"].ToString().IndexOf("h");
+                    int B_pos = IK_Daten.Rows[k]["IK_name"].ToString().IndexOf("H");
                     int B_value = Int32.Parse(IK_Daten.Rows[k]["IK_name"].ToString().Substring(B_pos + 1, 3));
 
                     if (GetIndexAbhängigB(B_value) != -1)
@@ -1727,6 +1727,7 @@ namespace FindPelnotec
                 if (!ok && selectATX == 1)
                 {
                     selectATX = 2;
+                    if (axt1 != "AB") axt2 = "XT2-B";
                     _IK_NameAXT = axt1 + axt2;
 
                     for (int i = (int)(_a_max_prov * 1000); i >= 300; i -= 50)
@@ -1812,6 +1813,7 @@ namespace FindPelnotec
                 if (!ok && selectATX == 1)
                 {
                     selectATX = 2;
+                    if (axt1 != "AB") axt2 = "XT2-B";
                     _IK_NameAXT = axt1 + axt2;
                     for (int i = (int)(_a_max_prov * 1000); i >= 300; i -= 50)
                     {

@@ -547,23 +547,23 @@ namespace FindPelnotec
                 {
                     double lambda_HC = dt.Rows[i]["lambda_0"] is double ? Convert.ToDouble(dt.Rows[i]["lambda_0"]) : 0;
                     // The three characters after the first "H" are read as the height. Example:
-                    // "...H180..." gives 180 and array index 3. If there is no H, IndexOf returns
+                    // "...H180..." gives 180 and array index 4. If there is no H, IndexOf returns
                     // -1 and the digits are taken from the start of the name; int.Parse throws
                     // when those three characters are not digits.
                     int start_index_hc = dt.Rows[i]["IK_name"].ToString().IndexOf("H");
                     int hchefkante = int.Parse((dt.Rows[i]["IK_name"].ToString().Substring(start_index_hc + 1, 3)));
                     // Heights with no slot return -1 and are skipped instead of causing an index
                     // error.
-                    if (GetIndexAbhängigBssO(hchefkante) != -1)
-                        Find_IK.lambdaABXTR120[GetIndexAbhängigBssO(hchefkante)] = lambda_HC;
+                    if (GetIndexAbhängigB(hchefkante) != -1)
+                        Find_IK.lambdaABXTR120[GetIndexAbhängigB(hchefkante)] = lambda_HC;
                 }
                 else if (((dt.Rows[i]["IK_name"].ToString().Contains("Typ AP") || dt.Rows[i]["IK_name"].ToString().Contains("ABXT")) && !dt.Rows[i]["IK_name"].ToString().Contains("REI120")))
                 {
                     double lambda_HC = dt.Rows[i]["lambda_0"] is double ? Convert.ToDouble(dt.Rows[i]["lambda_0"]) : 0;
                     int start_index_hc = dt.Rows[i]["IK_name"].ToString().IndexOf("H");
                     int hchefkante = int.Parse((dt.Rows[i]["IK_name"].ToString().Substring(start_index_hc + 1, 3)));
-                    if (GetIndexAbhängigBssO(hchefkante) != -1)
-                        Find_IK.lambdaABXTR0[GetIndexAbhängigBssO(hchefkante)] = lambda_HC;
+                    if (GetIndexAbhängigB(hchefkante) != -1)
+                        Find_IK.lambdaABXTR0[GetIndexAbhängigB(hchefkante)] = lambda_HC;
                 }
             }
 
@@ -677,40 +677,6 @@ namespace FindPelnotec
                 x = 10;
             else if (b == 250)
                 x = 11;
-            return x;
-
-        }
-
-
-        /// <summary>
-        /// Same as GetIndexAbhängigB but without 175, so 180 becomes 3 and 250 becomes 10. The two
-        /// functions give different indices for the same height and must not be swapped.
-        /// </summary>
-        private int GetIndexAbhängigBssO(int b)
-        {
-            int x = -1;
-            if (b == 150)
-                x = 0;
-            else if (b == 160)
-                x = 1;
-            else if (b == 170)
-                x = 2;
-            else if (b == 180)
-                x = 3;
-            else if (b == 190)
-                x = 4;
-            else if (b == 200)
-                x = 5;
-            else if (b == 210)
-                x = 6;
-            else if (b == 220)
-                x = 7;
-            else if (b == 230)
-                x = 8;
-            else if (b == 240)
-                x = 9;
-            else if (b == 250)
-                x = 10;
             return x;
 
         }
