@@ -128,7 +128,7 @@ namespace evtarex.Tests
             var suche = new Find_IK { Country = "FI" };
             suche.find();
             Assert.Equal(1, suche.errorID);
-            Assert.Empty(suche.IK_List.Where(n => n != null));
+            Assert.DoesNotContain(suche.IK_List, n => n != null);
             var listen = new Find_IK_Listen { Country = "FI" };
             listen.LoadNormData();
             Assert.Equal(1, listen.errorID);
@@ -190,7 +190,7 @@ namespace evtarex.Tests
             Assert.Equal(-40000, ecken[1].mRd_min_pro_m, 6);
             Assert.Equal(1, ecken[1].LaengeOrg, 6);
             Assert.Equal(-30000, ((PelnotecEck)ecken[1]).Teil_Aus.mRd_min_pro_m, 6);
-            Assert.Empty(db.GetIKs(IK_DaemDicken.d120, 0.2, 0.2, CVTypen.CV35, 1, sg, lager, false, false, false, true).Where(i => i.Name.Contains("Eck")));
+            Assert.DoesNotContain(db.GetIKs(IK_DaemDicken.d120, 0.2, 0.2, CVTypen.CV35, 1, sg, lager, false, false, false, true), i => i.Name.Contains("Eck"));
         }
 
         [Fact]
