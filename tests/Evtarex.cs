@@ -26,8 +26,11 @@ namespace evtarex.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
+                StandardOutputEncoding = System.Text.Encoding.UTF8,
                 WorkingDirectory = Ordner
             };
+            // Mono writes the console in the charset that LANG names, ASCII without one.
+            start.EnvironmentVariables["LANG"] = "C.UTF-8";
             using (Process p = Process.Start(start))
             {
                 string text = p.StandardOutput.ReadToEnd();
