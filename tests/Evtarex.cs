@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace evtarex.Tests
 {
@@ -40,6 +41,14 @@ namespace evtarex.Tests
                 File.Delete(outFile);
                 return text;
             }
+        }
+
+        /// <summary>
+        /// The value of one "key value" line of a -p output.
+        /// </summary>
+        internal static string Wert(string[] zeilen, string schluessel)
+        {
+            return zeilen.First(z => z.StartsWith(schluessel + " ")).Substring(schluessel.Length + 1);
         }
 
         internal static string[] Suche(params string[] eingabe)

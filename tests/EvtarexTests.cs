@@ -7,11 +7,6 @@ namespace evtarex.Tests
     {
         static readonly string[] KXT = { "ProductLinie_ID 2", "isoH 200", "CV 35", "fireProID 0" };
 
-        static string Wert(string[] zeilen, string schluessel)
-        {
-            return zeilen.First(z => z.StartsWith(schluessel + " ")).Substring(schluessel.Length + 1);
-        }
-
         [Fact]
         public void WrongArgumentCount_PrintsUsage()
         {
@@ -63,13 +58,13 @@ namespace evtarex.Tests
         {
             string[] p;
             Evtarex.Run("-p", new[] { "KXT25-CV35-V6-H200" }, out p);
-            Assert.Equal("0", Wert(p, "errorID"));
-            Assert.Equal("KXT25_H200.dwg", Wert(p, "DWG_Name"));
-            Assert.Equal("KXT25-V6-CV35-200", Wert(p, "IK_Name_Alt"));
-            Assert.Equal("-28", Wert(p, "M1_CC2"));
-            Assert.Equal("43", Wert(p, "Q1_CC2"));
-            Assert.Equal("1000250", Wert(p, "MatNr"));
-            Assert.Equal("120", Wert(p, "isoX"));
+            Assert.Equal("0", Evtarex.Wert(p, "errorID"));
+            Assert.Equal("KXT25_H200.dwg", Evtarex.Wert(p, "DWG_Name"));
+            Assert.Equal("KXT25-V6-CV35-200", Evtarex.Wert(p, "IK_Name_Alt"));
+            Assert.Equal("-28", Evtarex.Wert(p, "M1_CC2"));
+            Assert.Equal("43", Evtarex.Wert(p, "Q1_CC2"));
+            Assert.Equal("1000250", Evtarex.Wert(p, "MatNr"));
+            Assert.Equal("120", Evtarex.Wert(p, "isoX"));
 
             string[] alt;
             Evtarex.Run("-p", new[] { "KXT25-V6-CV35-200" }, out alt);
@@ -77,9 +72,9 @@ namespace evtarex.Tests
 
             string[] fehlt;
             Evtarex.Run("-p", new[] { "KXT99-FEHLT" }, out fehlt);
-            Assert.Equal("1", Wert(fehlt, "errorID"));
-            Assert.Equal("0", Wert(fehlt, "M1_CC2"));
-            Assert.Equal("0", Wert(fehlt, "lambda"));
+            Assert.Equal("1", Evtarex.Wert(fehlt, "errorID"));
+            Assert.Equal("0", Evtarex.Wert(fehlt, "M1_CC2"));
+            Assert.Equal("0", Evtarex.Wert(fehlt, "lambda"));
         }
     }
 }

@@ -16,21 +16,16 @@ namespace evtarex.Tests
             return suche;
         }
 
-        static string Wert(string[] zeilen, string schluessel)
-        {
-            return zeilen.First(z => z.StartsWith(schluessel + " ")).Substring(schluessel.Length + 1);
-        }
-
         [Fact]
         public void Parameters_OfParapetElements()
         {
             string[] p;
             Evtarex.Run("-p", new[] { "AXT1-B180-R0" }, out p);
             Assert.Equal(new[] { "0", "1.028", "0.311", "40", "180", "250", "AXT1_B180.dwg" },
-                new[] { "errorID", "Req", "lambda", "CV", "isoX", "isoZ", "DWG_Name" }.Select(k => Wert(p, k)));
+                new[] { "errorID", "Req", "lambda", "CV", "isoX", "isoZ", "DWG_Name" }.Select(k => Evtarex.Wert(p, k)));
             Evtarex.Run("-p", new[] { "AXT2-B200-REI120" }, out p);
             Assert.Equal(new[] { "0", "0.721", "0.385", "30", "200", "AXT2-B200-REI120" },
-                new[] { "errorID", "Req", "lambda", "CV", "isoX", "IK_Name_Alt" }.Select(k => Wert(p, k)));
+                new[] { "errorID", "Req", "lambda", "CV", "isoX", "IK_Name_Alt" }.Select(k => Evtarex.Wert(p, k)));
         }
 
         [Fact]
