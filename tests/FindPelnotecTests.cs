@@ -1,8 +1,10 @@
+using System.IO;
 using System.Linq;
 using contract.Eingabedaten;
 using FindPelnotec;
 using IK.Datenbank;
 using LorriNex;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace evtarex.Tests
@@ -50,9 +52,44 @@ namespace evtarex.Tests
             Assert.Equal("KXT-VV-H200.DWG", daten.makeDWG("KXT25-CV35-VV-H200"));
             Assert.Equal("KXT-HV10-H200.DWG", daten.makeDWG("KXT25-HV100-CV35-H200"));
             Assert.Equal("QXT-H200[10-40].DWG", daten.makeDWG("QXT30-CV35-H200"));
+            // The range comes from the load level, not from the digits of the height.
+            Assert.Equal("QXT-H180[10-40].DWG", daten.makeDWG("QXT30-CV35-H180"));
+            Assert.Equal("Q-H180[10-50].DWG", daten.makeDWG("Q30-CV35-H180"));
             Assert.Equal("Q+Q-H180.DWG", daten.makeDWG("Q10+Q10-CV35-H180"));
             Assert.Equal("", daten.makeDWG("KXT25-CV35"));
             Assert.Equal("", daten.makeDWG("XYZ-H200"));
+        }
+
+        /// <summary>
+        /// Copies the German sample database under another country's file name and changes it.
+        /// </summary>
+        static void NormKopie(string datei, string sql)
+        {
+            string ziel = Path.Combine(Evtarex.Ordner, datei);
+            File.Copy(Evtarex.NormDE, ziel, true);
+            using (var verbindung = new SqliteConnection("Data Source=" + ziel))
+            using (var befehl = new SqliteCommand(sql, verbindung))
+            {
+                verbindung.Open();
+                befehl.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void PelnotecDaten_ThickInsulationAndTheLayoutWithoutKfTyp()
+        {
+            // Insulation above 120 mm takes the 80 mm slenderness column, as Find_IK does.
+            NormKopie("IK_EC2_hu.sikdb", "UPDATE Pelnotec SET iso_t = 160 WHERE IK_name = 'KXT25-CV35-V6-H200'");
+            var daten = new PelnotecDaten { Country = "HU", IK_Name = "KXT25-CV35-V6-H200" };
+            daten.IK_Daten();
+            Assert.Equal(2.32, daten.max_slenderness);
+
+            // Without kf_typ a fire suffix on the asked name selects lambda_1 of a fire-rated row.
+            NormKopie("IK_EC2_cz.sikdb", "ALTER TABLE Pelnotec DROP COLUMN kf_typ; UPDATE Pelnotec SET fire_r = 90 WHERE IK_name = 'KXT25-CV35-V6-H200'");
+            daten = new PelnotecDaten { Country = "CZ", IK_Name = "KXT25-CV35-V6-H200-R90" };
+            daten.IK_Daten();
+            Assert.Equal(0, daten.errorID);
+            Assert.Equal(0.21, daten.lambda);
         }
 
         [Fact]

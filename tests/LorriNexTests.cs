@@ -64,6 +64,8 @@ namespace evtarex.Tests
             liste.Sort();
             // Same height and family: the smaller moment capacity comes first.
             Assert.Equal(new[] { feuer, hoch, klein, gross, t }, liste);
+            // At the same height a corner element (shorter than 0.99 m) comes first.
+            Assert.True(gross.CompareTo(IK("Typ XT Eck", mMin: -50000, laenge: 0.5)) > 0);
             Assert.Equal(0, klein.CompareTo("kein Pelnotec"));
         }
 

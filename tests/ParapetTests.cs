@@ -59,6 +59,7 @@ namespace evtarex.Tests
             // NEd 5.7375 kN/m reaches NRd 12 beyond 2.05 m.
             Assert.Equal(2.05, suche.a_prov);
             Assert.Equal(0.654, suche.AXT_Req);
+            Assert.Equal("AXT2_B200.dwg", suche.IK_DWG_NameAXT);
             Assert.Equal(0.437, suche.AXT_LAMBDAeq);
             Assert.Equal(0.421, Find_IK.lambdaABXTR0[6]);
         }
@@ -83,6 +84,10 @@ namespace evtarex.Tests
             var suche = Bruestung("DE", s => { s.caseAXT = 1; s.parapet_load_NEdz = 2; s.parapet_load_MEdy = 0.5; s.parapet_load_VEdx = 2.5; });
             Assert.Equal(2.8, suche.a_prov);
             Assert.Equal(new[] { 5.6, 1.4, 7.0 }, new[] { suche.parapet_load_NEdz, suche.parapet_load_MEdy, suche.parapet_load_VEdx }.Select(w => Math.Round(w, 10)));
+            // A low wall takes AXT1, which carries 10 kNm/m at no spacing: AXT2 at 0.6 m.
+            suche = Bruestung("DE", s => { s.caseAXT = 1; s.hB = 400; s.parapet_load_NEdz = 2; s.parapet_load_MEdy = 10; s.parapet_load_VEdx = 2.5; });
+            Assert.Equal(0.6, suche.a_prov);
+            Assert.Equal("AXT2-B200-REI120", suche.IK_NameAXT_Alt);
 
             // A given AXT1 without loads is checked with NEd 15 kN.
             suche = Bruestung("DE", s => { s.caseAXT = 0; s.selectAXT = 1; s.B = 180; s.fireProID = 0; });
@@ -91,6 +96,10 @@ namespace evtarex.Tests
             Assert.Equal(5.8, suche.parapet_load_VRdx);
             Assert.Equal("AXT1-B180-R0", suche.IK_NameAXT_Alt);
             Assert.Equal(1.028, suche.AXT_Req);
+            // Without a selection the given name sets the type.
+            suche = Bruestung("DE", s => { s.caseAXT = 0; s.IK_NameAXT = "AXT1-B180-R0"; s.B = 180; s.fireProID = 0; });
+            Assert.Equal(5.8, suche.parapet_load_VRdx);
+            Assert.Equal("AXT1-B180-R0", suche.IK_NameAXT_Alt);
         }
     }
 }

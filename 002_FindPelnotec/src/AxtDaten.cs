@@ -196,6 +196,8 @@ namespace FindPelnotec
         {
             // Returned unchanged when no pattern below matches the product name.
             string getDWG = "NoName";
+            // The AT/CH AXT2 names (ABXT-B...) take the AXT2 drawings, as the AP names below do.
+            produkt = produkt.Replace("ABXT-B", "AXT2-B");
             
             // AXT 01
             //AXT1-B150-R0, AXT1-B160-R0, AXT1-B170-R0, AXT1-B180-R0, AXT1-B190-R0, AXT1-B200-R0, AXT1-B210-R0, AXT1-B220-R0, AXT1-B230-R0, AXT1-B240-R0, AXT1-B250-R0

@@ -1583,6 +1583,7 @@ namespace FindPelnotec
             catch
             {
                 IK_Daten = null; 
+                Conn.Close();
             } 
             
             // Collects λ per parapet width from ABXT rows. Any failure opening the file leaves the
@@ -1665,7 +1666,10 @@ namespace FindPelnotec
                     axt1 = "A";
                 }       
             }
-            _IK_NameAXT = axt1 + axt2;
+            // caseAXT 0 without a selection takes the type from the given name below, so a given
+            // type-1 name is kept here.
+            if (_caseAXT != 0 || _selectAXT != 0 || _IK_NameAXT == null || !(_IK_NameAXT.Contains(axt1 + "XT1") || _IK_NameAXT.Contains("A-MM1")))
+                _IK_NameAXT = axt1 + axt2;
 
             if (_caseAXT == 2)
             {

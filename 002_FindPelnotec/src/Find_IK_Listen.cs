@@ -587,6 +587,8 @@ public class Find_IK_Listen
         catch
         {
             dtNorm = null;
+            objNormCon.Close();
+            _errorID = 1;
         }
         ///////////////////////////////////////////////////////////////////////////
         if (dtNorm != null)

@@ -238,6 +238,7 @@ namespace FindPelnotec
                 catch
                 {
                     dt = null;
+                    conn.Close();
                 }
 
                 // auswertung für Deutschland
@@ -273,10 +274,9 @@ namespace FindPelnotec
                                 _isoL = Convert.ToInt16(dt.Rows[x]["iso_l"]);
                                 _CV = Convert.ToInt16(dt.Rows[x]["cv"]);
 
-                                // Column 3 is used for isoT from 81 to 120 and column 2 for isoT
-                                // of 80 or less. If isoT is above 120, the column chosen on a
-                                // previous call stays in use; on the first call it is still 0, so
-                                // the cover value would be returned.
+                                // Column 3 is used for isoT from 81 to 120 and column 2 for any
+                                // other isoT, as in Find_IK.
+                                _slenderSpalte = 2;
                                 if (_isoT <= 120)
                                     _slenderSpalte = 3;
                                 if (_isoT <= 80)
@@ -349,9 +349,8 @@ namespace FindPelnotec
                                     _DWG_Name = dt.Rows[x]["dwg_symbol"].ToString();
                                 }
                                 // An empty stored symbol, or a missing column on a first call,
-                                // falls back to a name built from the short text. Comparing with
-                                // "" means a null name is not rebuilt here.
-                                if (_DWG_Name == "")
+                                // falls back to a name built from the short text.
+                                if (string.IsNullOrEmpty(_DWG_Name))
                                 {
                                     _DWG_Name = makeDWG(_IK_Kurztext);
                                 }
@@ -398,7 +397,7 @@ namespace FindPelnotec
 
                                 if (Convert.ToDouble(dt.Rows[x]["fire_r"]) > 0)
                                 {
-                                    if (_IK_Kurztext.Contains("-F") || _IK_Kurztext.Contains("-R"))
+                                    if (_IK_Name.ToUpper().Contains("-F") || _IK_Name.ToUpper().Contains("-R"))
                                     {
                                         _lambda = dt.Rows[x]["lambda_1"] is double ? Convert.ToDouble(dt.Rows[x]["lambda_1"]) : 0;
                                     }
@@ -430,7 +429,7 @@ namespace FindPelnotec
                                 {
                                     _DWG_Name = dt.Rows[x]["dwg_symbol"].ToString();
                                 }
-                                if (_DWG_Name == "")
+                                if (string.IsNullOrEmpty(_DWG_Name))
                                 {
                                     _DWG_Name = makeDWG(_IK_Kurztext);
                                 }
@@ -537,6 +536,7 @@ namespace FindPelnotec
             catch (Exception ex)
             {
                 dt = null;
+                conn.Close();
             }
 
             for (int i = 0; dt != null && i < dt.Rows.Count; i++)
@@ -598,6 +598,7 @@ namespace FindPelnotec
             catch (Exception ex)
             {
                 dt2 = null;
+                conn2.Close();
             }
 
 
@@ -904,6 +905,8 @@ namespace FindPelnotec
             int hs = -1;
 
             int typ = -1;
+            // The load level stands in the type part before the first "-", e.g. "QXT30".
+            String ts = Pelnotec_Name.Split('-')[0];
 
             typ = get_stat_typ(Pelnotec_Name);
 
@@ -916,10 +919,10 @@ namespace FindPelnotec
 
                     if (typ == 6)
                     {
-                        // Plain substring tests: a name can match both range groups, and the later
-                        // one wins. Digits anywhere in the name count, heights included.
-                        if (Pelnotec_Name.Contains("10") || Pelnotec_Name.Contains("20") || Pelnotec_Name.Contains("30") || Pelnotec_Name.Contains("40")) br = "[10-40]";
-                        if (Pelnotec_Name.Contains("60") || Pelnotec_Name.Contains("70") || Pelnotec_Name.Contains("80") || Pelnotec_Name.Contains("90")) br = "[60-90]";
+                        // Plain substring tests on the type part: it can match both range groups,
+                        // and the later one wins.
+                        if (ts.Contains("10") || ts.Contains("20") || ts.Contains("30") || ts.Contains("40")) br = "[10-40]";
+                        if (ts.Contains("60") || ts.Contains("70") || ts.Contains("80") || ts.Contains("90")) br = "[60-90]";
                     }
                 }
                 else
@@ -927,8 +930,8 @@ namespace FindPelnotec
 
                     if (typ == 6)
                     {
-                        if (Pelnotec_Name.Contains("10") || Pelnotec_Name.Contains("20") || Pelnotec_Name.Contains("30") || Pelnotec_Name.Contains("40") || Pelnotec_Name.Contains("50")) br = "[10-50]";
-                        if (Pelnotec_Name.Contains("70") || Pelnotec_Name.Contains("80") || Pelnotec_Name.Contains("90") || Pelnotec_Name.Contains("100") || Pelnotec_Name.Contains("110")) br = "[70-110]";
+                        if (ts.Contains("10") || ts.Contains("20") || ts.Contains("30") || ts.Contains("40") || ts.Contains("50")) br = "[10-50]";
+                        if (ts.Contains("70") || ts.Contains("80") || ts.Contains("90") || ts.Contains("100") || ts.Contains("110")) br = "[70-110]";
                     }
                 }
 

@@ -224,14 +224,16 @@ namespace HLMATH
         {
             // Splits divident into anzTeile rising cumulative positions rounded to prec digits.
             // The last entry is exactly divident, so rounding never leaves the end of the chain
-            // short. Example: 10 split into 3 with prec 2 gives 3.33, 6.67, 10.
+            // short. Example: 10 split into 3 with prec 2 gives 3.33, 6.67, 10. Zero parts give an
+            // empty chain.
             double rest = divident / anzTeile;
             double[] werte = new double[anzTeile];
             for (int i = 0; i < anzTeile - 1; i++)
             {
                 werte[i] = Math.Round(rest * (i + 1), prec);
             }
-            werte[werte.Length - 1] = divident;
+            if (werte.Length > 0)
+                werte[werte.Length - 1] = divident;
             return werte;
         }
 

@@ -467,9 +467,9 @@ namespace LorriNex
                     // The threshold 0.99 separates corner elements shorter than about 1 m from
                     // full-metre ones.
                     if (sc.LaengeOrg < 0.99 && this.LaengeOrg > 0.99)
-                        cmprslt = -1;    //Eck-IK zuerst, da diese i.d.R. mit den schlechidesten EC2-Tragfähigkeiten ausgelegt sind
+                        cmprslt = +1;    //Eck-IK zuerst, da diese i.d.R. mit den schlechidesten EC2-Tragfähigkeiten ausgelegt sind
                     if (sc.LaengeOrg > 0.99 && this.LaengeOrg < 0.99)
-                        cmprslt = +1;
+                        cmprslt = -1;
                     if (cmprslt != 0)
                         return cmprslt;
 
