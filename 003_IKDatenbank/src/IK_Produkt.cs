@@ -56,11 +56,15 @@ namespace IK.Datenbank
             DataSet dataSet = new DataSet();
 
             
-            // If Open or Fill throws, Close is never reached and the connection stays open until
-            // it is collected.
-            connection.Open();
-            adapter.Fill(dataSet, "Pelnotec");
-            connection.Close();
+            try
+            {
+                connection.Open();
+                adapter.Fill(dataSet, "Pelnotec");
+            }
+            finally
+            {
+                connection.Close();
+            }
             
             DataTable t1 = dataSet.Tables["Pelnotec"];
 

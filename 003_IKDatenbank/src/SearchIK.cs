@@ -831,7 +831,8 @@ namespace IK.Datenbank
                     ik = DS2IK_Erdbeben(t, h, h_bp, cv, beton, feuerw, "ES10", altenNamenAnzeigen);
                     iks.Add(ik);
                 }
-                if (in_Liste(IKTypen.EQZ, typen))
+                // EQ1 and EQ2 exist only for CV30 and CV35.
+                if (in_Liste(IKTypen.EQZ, typen) && (cv == CVTypen.CV30 || cv == CVTypen.CV35))
                 {
                     ik = DS2IK_Erdbeben(t, h, h_bp, cv, beton, feuerw, "EQ1", altenNamenAnzeigen);
                     iks.Add(ik);

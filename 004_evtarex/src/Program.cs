@@ -286,7 +286,7 @@ namespace evtarex
                 // Every exception from reading, parsing, searching or writing ends up here. Only
                 // the console shows it, so callers cannot tell from an output file whether the run
                 // failed.
-                System.Console.WriteLine("Der folgende Fehler istaufgetreten: \r\n" + e.ToString(),"Fehler");
+                System.Console.WriteLine("Der folgende Fehler istaufgetreten: \r\n" + e.ToString());
             }
 
 
