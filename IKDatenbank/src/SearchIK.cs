@@ -307,7 +307,7 @@ namespace IK.Datenbank
 
             List<double> schnitt;
             double[] schnittArray = null;
-            string temp2 = "";
+            string zahl = "";
             schnitt = new List<double>();
             name = dr["IK_name"].ToString();
 
@@ -363,12 +363,12 @@ namespace IK.Datenbank
             deckendicke = (IK_DaemDicken)Convert.ToInt16(dr["iso_t"]);
             l = dr["iso_l"] is short ? Convert.ToDouble(dr["iso_l"]) / 1000 : 1;
 
-            // A cover value that is not numeric becomes the enum value -1, which leaves iKHTE_CV
+            // A cover value that is not numeric becomes CVTypen.NP, which leaves iKHTE_CV
             // at 0.
             if (IsNumeric(dr["cv"]))
                 cv = (CVTypen)Convert.ToInt16(dr["cv"]);
             else
-                cv = (CVTypen)(-1);
+                cv = CVTypen.NP;
             int iKHTE_CV = 0;
             if (cv == CVTypen.CV30) iKHTE_CV = 30;
             if (cv == CVTypen.CV35) iKHTE_CV = 35;
@@ -420,9 +420,9 @@ namespace IK.Datenbank
             }
             else khut = 0;
 
-            double disH = (double)(dr["dis_h"] is short ? Convert.ToDouble(dr["dis_h"]) / 1000 : 0);
+            double disH = dr["dis_h"] is short ? Convert.ToDouble(dr["dis_h"]) / 1000 : 0;
 
-            double wallt = (double)(dr["wall"] is short ? Convert.ToDouble(dr["wall"]) / 1000 : 0);
+            double wallt = dr["wall"] is short ? Convert.ToDouble(dr["wall"]) / 1000 : 0;
 
             // cut_chain holds numbers separated by '#'. For example, "0.5#1.25" gives {0.5, 1.25}.
             // Each number is parsed with the current culture. A single value with no '#' leaves
@@ -434,15 +434,15 @@ namespace IK.Datenbank
                 {
                     if (cutChain.Substring(i, 1) != "#")
                     {
-                        temp2 = temp2 + cutChain.Substring(i, 1);
+                        zahl = zahl + cutChain.Substring(i, 1);
                     }
                     else
                     {
-                        schnitt.Add(Convert.ToDouble(temp2));
-                        temp2 = "";
+                        schnitt.Add(Convert.ToDouble(zahl));
+                        zahl = "";
                     }
                 }
-                schnitt.Add(Convert.ToDouble(temp2));
+                schnitt.Add(Convert.ToDouble(zahl));
                 schnittArray = schnitt.ToArray();
             }
             
@@ -528,7 +528,7 @@ namespace IK.Datenbank
             double uz = 0;
             double m1 = 0;
 
-            IKTypen temp3 = IKTypen.EQS;//IKTypen
+            IKTypen typ = IKTypen.EQS;
             double maxLast = 0.5;
             double maxLast2 = 0.5;
 
@@ -537,7 +537,7 @@ namespace IK.Datenbank
             {
                 name = welcher+cvString+"-H" + (h * 1000).ToString();
 
-                temp3 = IKTypen.EQS;//IKTypen
+                typ = IKTypen.EQS;
                 maxLast = 0.473;
                 maxLast2 = 0.473;
 
@@ -549,7 +549,7 @@ namespace IK.Datenbank
             {
                 name = welcher+cvString+"-H" + (h * 1000).ToString();
 
-                temp3 = IKTypen.EQS;//IKTypen
+                typ = IKTypen.EQS;
                 maxLast = 0.592;
                 maxLast2 = 0.592;
 
@@ -563,7 +563,7 @@ namespace IK.Datenbank
             {
                 name = welcher + "-H" + (h * 1000).ToString();
 
-                temp3 = IKTypen.EQZ;//IKTypen
+                typ = IKTypen.EQZ;
                 maxLast = 0.575;
                 maxLast2 = 0.575;
 
@@ -645,7 +645,7 @@ namespace IK.Datenbank
             {
                 name = welcher + "-H" + (h * 1000).ToString();
 
-                temp3 = IKTypen.EQZ;//IKTypen
+                typ = IKTypen.EQZ;
                 maxLast = 0.74;
                 maxLast2 = 0.74;
 
@@ -717,10 +717,6 @@ namespace IK.Datenbank
                 }
             }
 
-            IK_DaemDicken temp = t;
-
-            CVTypen temp4 = cv;
-            
             bool feuerwiderstand;
             string fw;
             double lambda = 0;
@@ -760,7 +756,7 @@ namespace IK.Datenbank
 
             // The same name is passed for the name, the old name and the short text, and 999 is
             // used for the load-limit field.
-            Pelnotec ik = new PelnotecEQS(name, 0, 0, 0, m1, 0, 0, fi, uz, h, temp, hoehver, temp4, temp3, fw, feuerwiderstand, lambda,
+            Pelnotec ik = new PelnotecEQS(name, 0, 0, 0, m1, 0, 0, fi, uz, h, t, hoehver, cv, typ, fw, feuerwiderstand, lambda,
                 maxLast, maxLast2, disL, disR, schnitt, khut, wall, 0, 0, 0,
                  name, name, altenNamenAnzeigen, strukturobjekt, 999, deltaL, qpz);
 
@@ -994,7 +990,7 @@ namespace IK.Datenbank
                             if (dbTable.Rows[i]["kf_typ"].ToString().Length > 4 && ftw)
                             {
                                 dbTable.Rows[i]["IK_name"] = dbTable.Rows[i]["kf_typ"];
-                                dbTable.Rows[i]["IK_stat_typ"] = 1;
+                                dbTable.Rows[i]["IK_stat_typ"] = (int)IKTypen.KF;
                             }
                         }
 
@@ -1028,14 +1024,14 @@ namespace IK.Datenbank
                                         
                                         ik.Typ == IKTypen.KBR)
                                     {
-                                        double tempCv;
+                                        double hebelarm;
 
                                         // The lever arm is the height minus (Cv + 38) mm. For a
                                         // height of 0.18 and a numeric Cv of 35 it is 0.107, so
                                         // Vmax 40000 gives r = -4.28. That rejects the element
                                         // when Mmin/1000 is above -4.28.
-                                        tempCv = ik.Heoehe - (Convert.ToDouble(ik.Cv) + 38) / 1000;
-                                        r = (sg.V_max / 1000) * -tempCv;
+                                        hebelarm = ik.Heoehe - (Convert.ToDouble(ik.Cv) + 38) / 1000;
+                                        r = (sg.V_max / 1000) * -hebelarm;
                                         if (r < sg.M_min / 1000)
                                             SGKontrolle = false;
 
@@ -1077,8 +1073,8 @@ namespace IK.Datenbank
                                 if (SGKontrolle == true && IKArt == true)
                                 {
                                     // Without ftw every type except KF is added. With ftw only the
-                                    // types accepted at 960 are added. A KF with ftw off is never
-                                    // added.
+                                    // types accepted by the ftw filter above are added. A KF with
+                                    // ftw off is never added.
                                     if (ik.Typ != IKTypen.KF && ftw == false)
                                     {
                                         iks.Add(ik);
@@ -1809,8 +1805,8 @@ namespace IK.Datenbank
             string restrictions_fire_r = "";
 
             double ik_versatzdeck = 0;
-            // The wall offset starts at minus the height. Together with ik_minok it decides at
-            // 1779 whether the wall-thickness filter applies. For h 200, versatz 70 and decke 180,
+            // The wall offset starts at minus the height. Together with ik_minok it decides below
+            // whether the wall-thickness filter applies. For h 200, versatz 70 and decke 180,
             // minok is -110 and -200 < -110 holds, so the filter applies.
             double ik_versatzwand = h * (-1);
             double ik_maxuk = versatz;

@@ -308,10 +308,9 @@ namespace contract.FEMOutput
         {
             // Only Phi_X, Phi_Y and U_Z are scaled; the springs stay the same, so every force
             // scales linearly with ErgFaktor, for example a factor of 1.5 gives 1.5 times v_z.
-            var tempout = outNode;
-            return new OutNode(tempout.X, tempout.Y, tempout.Winkel, tempout.k_phi_x, tempout.k_phi_y,
-           tempout.k_u_z, tempout.Phi_X * ErgFaktor,
-            tempout.Phi_Y * ErgFaktor, tempout.U_Z * ErgFaktor, tempout.ZusMass);
+            return new OutNode(outNode.X, outNode.Y, outNode.Winkel, outNode.k_phi_x, outNode.k_phi_y,
+           outNode.k_u_z, outNode.Phi_X * ErgFaktor,
+            outNode.Phi_Y * ErgFaktor, outNode.U_Z * ErgFaktor, outNode.ZusMass);
 
         }
     }
