@@ -619,7 +619,7 @@ namespace FindPelnotec
             _lambdaEQ = 999;
             // 0 dB keeps every element in the sound filter unless the caller raises it.
             _min_DeltaLnvw = 0;
-            _filterWaermeschutz = new IK_Warmeschutzkategorie();
+            _filterWaermeschutz = IK_Warmeschutzkategorie.None;
             
         }
 
@@ -714,7 +714,7 @@ namespace FindPelnotec
             // 175 is checked after the loop so it overrides the match on 170, because "175" does
             // not contain "170". Widths outside 150..250 leave width 0, and then no row matches
             // and the previous values stay.
-            if (AXT_string.Contains(175.ToString()))
+            if (AXT_string.Contains("175"))
             {
                 width = 175; 
             }
@@ -1544,7 +1544,7 @@ namespace FindPelnotec
         /// </summary>
         private void find_AXT()
         {
-            int selectATX = -1;
+            int axtTyp = -1;
             double M2, N2, V2;
 
             string axt1 = "A", axt2 = "XT2-B";
@@ -1640,17 +1640,17 @@ namespace FindPelnotec
                     {
                         axt1 = "A";
                         axt2 = "XT1-B";
-                        selectATX = 1;
+                        axtTyp = 1;
                     }
                     else
                     {
-                        selectATX = 2;
+                        axtTyp = 2;
                     }
                 }
             }
             if (_selectAXT == 1)
             {
-                selectATX = _selectAXT;
+                axtTyp = _selectAXT;
                 if (axt1 != "AB")
                 {
                     axt1 = "A";
@@ -1660,7 +1660,7 @@ namespace FindPelnotec
 
             if (_selectAXT == 2)
             {
-                selectATX = _selectAXT;
+                axtTyp = _selectAXT;
                 if (axt1 != "AB")
                 {
                     axt1 = "A";
@@ -1701,7 +1701,7 @@ namespace FindPelnotec
 
                     objAXT = new AxtDaten();
                     objAXT.Country = _Country;
-                    objAXT.AXT = selectATX;
+                    objAXT.AXT = axtTyp;
                     objAXT.ParapetThickness = (int)_B;
                     // NEd is passed in because the returned resistances may depend on it.
                     // GetAxtData therefore runs once per spacing.
@@ -1728,9 +1728,9 @@ namespace FindPelnotec
                 }
 
                 // ist ein Namen gefunden, wird die nächste Schleife nicht mehr ausgeführt
-                if (!ok && selectATX == 1)
+                if (!ok && axtTyp == 1)
                 {
-                    selectATX = 2;
+                    axtTyp = 2;
                     if (axt1 != "AB") axt2 = "XT2-B";
                     _IK_NameAXT = axt1 + axt2;
 
@@ -1743,7 +1743,7 @@ namespace FindPelnotec
 
                         objAXT = new AxtDaten();
                         objAXT.Country = _Country;
-                        objAXT.AXT = selectATX;
+                        objAXT.AXT = axtTyp;
                         objAXT.ParapetThickness = (int)_B;
                         objAXT.NEd = _parapet_load_NEdz;
 
@@ -1788,7 +1788,7 @@ namespace FindPelnotec
 
                     objAXT = new AxtDaten();
                     objAXT.Country = _Country;
-                    objAXT.AXT = selectATX;
+                    objAXT.AXT = axtTyp;
                     objAXT.ParapetThickness = (int)_B;
                     objAXT.NEd = _parapet_load_NEdz;
 
@@ -1814,9 +1814,9 @@ namespace FindPelnotec
 
                 // ist ein Namen gefunden, wird die nächste Schleife nicht mehr ausgeführt
                 // maximal Werte für axt 2 prüfen, wenn axt 1 gewählt wurde
-                if (!ok && selectATX == 1)
+                if (!ok && axtTyp == 1)
                 {
-                    selectATX = 2;
+                    axtTyp = 2;
                     if (axt1 != "AB") axt2 = "XT2-B";
                     _IK_NameAXT = axt1 + axt2;
                     for (int i = (int)(_a_max_prov * 1000); i >= 300; i -= 50)
@@ -1828,7 +1828,7 @@ namespace FindPelnotec
 
                         objAXT = new AxtDaten();
                         objAXT.Country = _Country;
-                        objAXT.AXT = selectATX;
+                        objAXT.AXT = axtTyp;
                         objAXT.ParapetThickness = (int)_B;
                         objAXT.NEd = _parapet_load_NEdz;
 
@@ -1860,13 +1860,13 @@ namespace FindPelnotec
                 if (IK_NameAXT.Contains(axt1 + "XT1") || IK_NameAXT.Contains("A-MM1"))
                 {
                     _IK_NameAXT = axt1 + "XT1-B";
-                    selectATX = 1;
+                    axtTyp = 1;
                 }
 
                 if (IK_NameAXT.Contains(axt1 + "XT2") || IK_NameAXT.Contains("A-MM2") || IK_NameAXT.Contains("ABXT"))
                 {
                     _IK_NameAXT = axt1 + "XT2-B";
-                    selectATX = 2;
+                    axtTyp = 2;
                 }
 
                 _parapet_load_MEdy = 0;
@@ -1877,7 +1877,7 @@ namespace FindPelnotec
 
                 objAXT = new AxtDaten();
                 objAXT.Country = _Country;
-                objAXT.AXT = selectATX;
+                objAXT.AXT = axtTyp;
                 objAXT.ParapetThickness = (int)_B;
                 objAXT.NEd = _parapet_load_NEdz;
 
@@ -1903,7 +1903,7 @@ namespace FindPelnotec
                 }
                 // 175–179 becomes 175, but only for names containing "AXT". Other names keep 170.
                 if (_B >= 175 && _B < 180 && _IK_NameAXT.Contains("AXT"))
-                    _IK_NameAXT = tempName + 175.ToString();
+                    _IK_NameAXT = tempName + "175";
             }
 
             // add the fireprotection
@@ -1928,7 +1928,7 @@ namespace FindPelnotec
             // The old name is taken from the internal name before it is replaced below.
             _IK_NameAXT_Alt = objAXT.GetNameAlt(_IK_NameAXT, _Country);
 
-            _IK_NameAXT = objAXT.GetNameNeu(_IK_NameAXT, _Country, _fireProID, selectATX);
+            _IK_NameAXT = objAXT.GetNameNeu(_IK_NameAXT, _Country, _fireProID, axtTyp);
         }
 
         #endregion

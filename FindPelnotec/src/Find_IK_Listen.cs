@@ -557,10 +557,10 @@ public class Find_IK_Listen
 
     }
 
-    private void makeTypListen(int XT)
+    private void makeTypListen(int isoT)
     {
-        string s1 = "";
-        int i, k;
+        string xt = "";
+        int i;
 
         _errorID = 0;
          appPath = Application.StartupPath;
@@ -599,42 +599,42 @@ public class Find_IK_Listen
 
         // Only exactly 120 mm selects the XT type names and group codes; any other thickness uses
         // the standard ones.
-        if (XT == 120)
+        if (isoT == 120)
         {
-            s1 = "XT"; 
+            xt = "XT"; 
         }
         else
         {
-            s1 = "";
+            xt = "";
         }
 
                 // The order of the Typen entries is the display order for the type selection and
                 // matches the per-type lists built below.
                 _Typen = new List<string>();
                 _K = new List<string>();
-                _Typen.Add("K" + s1);
+                _Typen.Add("K" + xt);
                 _KF = new List<string>();
-                _Typen.Add("KF" + s1);
+                _Typen.Add("KF" + xt);
                 _K_HV = new List<string>();
-                _Typen.Add("K" + s1 + "-HV");
+                _Typen.Add("K" + xt + "-HV");
                 _K_BH = new List<string>();
-                _Typen.Add("K" + s1 + "-BH");
+                _Typen.Add("K" + xt + "-BH");
                 _K_WO = new List<string>();
-                _Typen.Add("K" + s1 + "-WO");
+                _Typen.Add("K" + xt + "-WO");
                 _K_WU = new List<string>();
-                _Typen.Add("K" + s1 + "-WU");
+                _Typen.Add("K" + xt + "-WU");
                 _Q = new List<string>();
-                _Typen.Add("Q" + s1);
+                _Typen.Add("Q" + xt);
                 _Q_Q = new List<string>();
-                _Typen.Add("Q" + s1 + "+Q" + s1);
+                _Typen.Add("Q" + xt + "+Q" + xt);
                 _QP = new List<string>();
-                _Typen.Add("QP" + s1);
+                _Typen.Add("QP" + xt);
                 _QP_QP = new List<string>();
-                _Typen.Add("QP" + s1 + "+QP" + s1);
+                _Typen.Add("QP" + xt + "+QP" + xt);
                 _QPZ = new List<string>();
-                _Typen.Add("QPZ" + s1);
+                _Typen.Add("QPZ" + xt);
                 _D = new List<string>();
-                _Typen.Add("D" + s1);
+                _Typen.Add("D" + xt);
 
                 // Shear load options for K and D are fixed here rather than read from the
                 // database.
@@ -654,7 +654,7 @@ public class Find_IK_Listen
                     // Each row adds its load level to the list for its group code; rows whose code
                     // matches no group are ignored.
                     tr = dtNorm.Rows[i]["Tragstufe"].ToString();
-                    if (s1 == "")
+                    if (xt == "")
                     {
                         // Each group skips a load level that its own list already holds.
                         if (dtNorm.Rows[i]["IKTYPGRUPPE2"].ToString() == "K6" && _K.Contains(tr) == false)
@@ -710,7 +710,7 @@ public class Find_IK_Listen
                 }
 
                 // KF load levels are fixed per series rather than read from the table.
-                if (s1 == "")
+                if (xt == "")
                 {
                     _KF.Add("20");
                     _KF.Add("25");

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.OleDb;
-using System.Data.SqlClient;
 
 using IK.Datenbank;
 using IK.Datenbank.Parameter;
@@ -41,7 +40,6 @@ namespace FindPelnotec
         private String appPath;
         private String NormDatei;
         private double[,] RLeq;
-        private IK_Optionen Opti_normDB;
         private int _slenderSpalte;
 
         [Category("generally"), Description("ErrorID 0=no error 1=DB-file error 2=dimensions error 3=material error 4=generally error")]
@@ -198,7 +196,7 @@ namespace FindPelnotec
             // further down through get_AXT_data.
             if (!_IK_Name.Contains("A"))
             {
-                String dummy = "";
+                String suchName = "";
                 _errorID = 0;
 
                 //reading normDB filename
@@ -245,7 +243,7 @@ namespace FindPelnotec
 
                 _lambda = 0;
                 _Req = 0;
-                _filterWaermeschutz = 0;
+                _filterWaermeschutz = IK_Warmeschutzkategorie.None;
 
                 if (dt != null)
                 {
@@ -257,12 +255,12 @@ namespace FindPelnotec
                     {
                         for (int x = 0; x < dt.Rows.Count; x++)
                         {
-                            dummy = _IK_Name.ToUpper();
+                            suchName = _IK_Name.ToUpper();
 
                             // Matches on the current or the old type name, ignoring case. Rows are
                             // not left early, so if several rows match, the last matching row
                             // wins.
-                            if (dt.Rows[x]["IK_name"].ToString().ToUpper() == dummy || (dt.Rows[x].Table.Columns.Contains("IK_name_alt") && dt.Rows[x]["IK_name_alt"].ToString().ToUpper() == dummy))
+                            if (dt.Rows[x]["IK_name"].ToString().ToUpper() == suchName || (dt.Rows[x].Table.Columns.Contains("IK_name_alt") && dt.Rows[x]["IK_name_alt"].ToString().ToUpper() == suchName))
                             {
 
                                 _MatNr = dt.Rows[x]["Strukturobjekt"].ToString();
@@ -380,9 +378,9 @@ namespace FindPelnotec
                             // Suffixes -F90, -F120, -R90 and -R120 are removed before matching, so
                             // a fire-rated name such as "...-R90" finds the base row; each Replace
                             // runs on the result of the previous one.
-                            dummy = _IK_Name.ToUpper();
-                            dummy = dummy.Replace("-F90", "").Replace("-F120", "").Replace("-R90", "").Replace("-R120", "");
-                            if (dt.Rows[x]["IK_name"].ToString().ToUpper() == dummy || (dt.Rows[x].Table.Columns.Contains("IK_name_alt") && dt.Rows[x]["IK_name_alt"].ToString().ToUpper() == dummy))
+                            suchName = _IK_Name.ToUpper();
+                            suchName = suchName.Replace("-F90", "").Replace("-F120", "").Replace("-R90", "").Replace("-R120", "");
+                            if (dt.Rows[x]["IK_name"].ToString().ToUpper() == suchName || (dt.Rows[x].Table.Columns.Contains("IK_name_alt") && dt.Rows[x]["IK_name_alt"].ToString().ToUpper() == suchName))
                             {
                                 _MatNr = dt.Rows[x]["Strukturobjekt"].ToString();
 
@@ -533,7 +531,7 @@ namespace FindPelnotec
 
                 dt = ds.Tables["Pelnotec"];
             }
-            catch (Exception ex)
+            catch
             {
                 dt = null;
                 conn.Close();
@@ -595,7 +593,7 @@ namespace FindPelnotec
 
                 dt2 = ds2.Tables["Pelnotec"];
             }
-            catch (Exception ex)
+            catch
             {
                 dt2 = null;
                 conn2.Close();
@@ -691,7 +689,7 @@ namespace FindPelnotec
         void get_AXT_data(String AXT_string)
         {
             Boolean axt_1;
-            Boolean F0, F90;
+            Boolean F0;
             int h = 0;
             String AB = "A";
             // The prefix is "AB" for AT and CH, but type 1 names always use "A". This prefix
@@ -732,7 +730,7 @@ namespace FindPelnotec
             }
 
             //ABXT
-            if (AXT_string.Contains("175".ToString()))
+            if (AXT_string.Contains("175"))
             {
                 h = 175;
             }
@@ -866,24 +864,24 @@ namespace FindPelnotec
         {
             Int32 output = -1;
 
-            if (Pelnotec_Name.Contains("K")) output = 0;
-            if (Pelnotec_Name.Contains("KF")) output = 1;
-            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-HV")) output = 2;
-            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-BH")) output = 3;
-            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-WO")) output = 4;
-            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-WU")) output = 5;
+            if (Pelnotec_Name.Contains("K")) output = (int)IKTypen.K;
+            if (Pelnotec_Name.Contains("KF")) output = (int)IKTypen.KF;
+            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-HV")) output = (int)IKTypen.K_HV;
+            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-BH")) output = (int)IKTypen.K_BH;
+            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-WO")) output = (int)IKTypen.K_WO;
+            if (Pelnotec_Name.Contains("K") && Pelnotec_Name.Contains("-WU")) output = (int)IKTypen.K_WU;
 
-            if (Pelnotec_Name.Contains("Q")) output = 6;
-            if (Pelnotec_Name.Contains("Q") && Pelnotec_Name.Contains("+")) output = 7;
-            if (Pelnotec_Name.Contains("QP")) output = 8;
-            if (Pelnotec_Name.Contains("QP") && Pelnotec_Name.Contains("+")) output = 9;
-            if (Pelnotec_Name.Contains("QPZ")) output = 10;
+            if (Pelnotec_Name.Contains("Q")) output = (int)IKTypen.Q;
+            if (Pelnotec_Name.Contains("Q") && Pelnotec_Name.Contains("+")) output = (int)IKTypen.Q_Q;
+            if (Pelnotec_Name.Contains("QP")) output = (int)IKTypen.QP;
+            if (Pelnotec_Name.Contains("QP") && Pelnotec_Name.Contains("+")) output = (int)IKTypen.QP_QP;
+            if (Pelnotec_Name.Contains("QPZ")) output = (int)IKTypen.QPZ;
 
-            if (Pelnotec_Name.Contains("D") && Pelnotec_Name.Contains("VV")) output = 11;
+            if (Pelnotec_Name.Contains("D") && Pelnotec_Name.Contains("VV")) output = (int)IKTypen.D;
 
-            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-L")) output = 22;
-            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-R")) output = 23;
-            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-S")) output = 24;
+            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-L")) output = (int)IKTypen.EXT_L;
+            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-R")) output = (int)IKTypen.EXT_R;
+            if (Pelnotec_Name.Contains("EXT") && Pelnotec_Name.Contains("-S")) output = (int)IKTypen.EXT_S;
 
 
             return output;
@@ -917,7 +915,7 @@ namespace FindPelnotec
                 {
                     hp = "XT";
 
-                    if (typ == 6)
+                    if (typ == (int)IKTypen.Q)
                     {
                         // Plain substring tests on the type part: it can match both range groups,
                         // and the later one wins.
@@ -928,7 +926,7 @@ namespace FindPelnotec
                 else
                 {
 
-                    if (typ == 6)
+                    if (typ == (int)IKTypen.Q)
                     {
                         if (ts.Contains("10") || ts.Contains("20") || ts.Contains("30") || ts.Contains("40") || ts.Contains("50")) br = "[10-50]";
                         if (ts.Contains("70") || ts.Contains("80") || ts.Contains("90") || ts.Contains("100") || ts.Contains("110")) br = "[70-110]";
@@ -982,7 +980,7 @@ namespace FindPelnotec
 
                 switch (typ)
                 {
-                    case 0: output = "K" + hp + hw;
+                    case (int)IKTypen.K: output = "K" + hp + hw;
                         if (Pelnotec_Name.Contains("-VV-"))
                         {
                             if(Pelnotec_Name.Contains("KXT"))
@@ -998,7 +996,7 @@ namespace FindPelnotec
                         }
                         break;
 
-                    case 1: output = "KF" + hp + hw;
+                    case (int)IKTypen.KF: output = "KF" + hp + hw;
                         if (Pelnotec_Name.Contains("-VV-"))
                         {
                             if (Pelnotec_Name.Contains("KFXT"))
@@ -1012,40 +1010,40 @@ namespace FindPelnotec
                         }
                         break;
 
-                    case 2: output = "K" + hp + hk + hw;
+                    case (int)IKTypen.K_HV: output = "K" + hp + hk + hw;
                         break;
 
-                    case 3: output = "K" + hp + hk + hw;
+                    case (int)IKTypen.K_BH: output = "K" + hp + hk + hw;
                         break;
 
-                    case 4: output = "K" + hp + hk + hw;
+                    case (int)IKTypen.K_WO: output = "K" + hp + hk + hw;
                         break;
 
-                    case 5: output = "K" + hp + hk + hw;
+                    case (int)IKTypen.K_WU: output = "K" + hp + hk + hw;
                         break;
 
-                    case 6: output = "Q" + hp + hw + br;
+                    case (int)IKTypen.Q: output = "Q" + hp + hw + br;
                         break;
 
-                    case 7: output = "Q" + hp + "+Q" + hp + hw;
+                    case (int)IKTypen.Q_Q: output = "Q" + hp + "+Q" + hp + hw;
                         break;
 
-                    case 8: output = "QP" + hp + hw;
+                    case (int)IKTypen.QP: output = "QP" + hp + hw;
                         break;
 
-                    case 9: output = "QP" + hp + "+QP" + hp + hw;
+                    case (int)IKTypen.QP_QP: output = "QP" + hp + "+QP" + hp + hw;
                         break;
 
-                    case 10: output = "QPZ" + hp + hw;
+                    case (int)IKTypen.QPZ: output = "QPZ" + hp + hw;
                         break;
 
-                    case 11: output = "D" + hp + hw;
+                    case (int)IKTypen.D: output = "D" + hp + hw;
                         break;
-                    case 22: output = "E" + hp + hw;
+                    case (int)IKTypen.EXT_L: output = "E" + hp + hw;
                         break;
-                    case 23: output = "E" + hp + hw;
+                    case (int)IKTypen.EXT_R: output = "E" + hp + hw;
                         break;
-                    case 24: output = "E" + hp + hw;
+                    case (int)IKTypen.EXT_S: output = "E" + hp + hw;
                         break;
 
                     default:
