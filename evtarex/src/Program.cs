@@ -1,6 +1,4 @@
 using System;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.IO;
 using FindPelnotec;
 
@@ -29,7 +27,7 @@ namespace evtarex
                     System.Threading.Thread.Sleep(1000);
 
                     Find_IK Suche;
-                    PelnotecDaten geht;
+                    PelnotecDaten Daten;
                     
 
 
@@ -39,16 +37,14 @@ namespace evtarex
                     string output = args[2];
 
 
-                    // Despite its name, this holds the mode switch ("-f" or "-p"), not a file
-                    // path.
-                    string inputfile = args[0];
+                    string modus = args[0];
                     // A missing or unreadable input file throws here, and the outer catch reports
                     // it. Only an existing but empty file reaches the message in the else branch
                     // below.
                     string[] htext = System.IO.File.ReadAllLines(eingabe);
 
                     Suche = new Find_IK();
-                    geht = new PelnotecDaten();
+                    Daten = new PelnotecDaten();
                     Find_IK_Listen li = new Find_IK_Listen();
 
 
@@ -60,7 +56,7 @@ namespace evtarex
                         // The mode is compared case-sensitively. Any value other than "-f" or "-p"
                         // falls through both branches, so no output file is written and no message
                         // is printed.
-                        if (inputfile.Equals("-f"))
+                        if (modus.Equals("-f"))
                         {
                             //Parameter aus Datei auswerten und für Funktion in Feldern ablegen
 
@@ -210,15 +206,15 @@ namespace evtarex
 
                         // This is a separate if, not an else, but the two mode strings cannot both
                         // match, so at most one branch runs.
-                        if (inputfile.Equals("-p"))
+                        if (modus.Equals("-p"))
                         {
 
                             int counter = 0;
 
                             // Only the first line of the input file is used as the product name.
                             // Any further lines are ignored.
-                            geht.IK_Name = (htext[0]);
-                            geht.IK_Daten();
+                            Daten.IK_Name = (htext[0]);
+                            Daten.IK_Daten();
                           
 
 
@@ -229,35 +225,35 @@ namespace evtarex
                             // Each entry is written as "key value", matching the format the "-f"
                             // input uses. 29 entries are filled into the 32 slots. Adding more
                             // than three further lines would overflow the array.
-                            lines[counter] = "Country " + geht.Country.ToString(); counter++;
-                            lines[counter] = "errorID " + geht.errorID.ToString(); counter++;
-                            lines[counter] = "CV " + geht.CV.ToString(); counter++;
-                            lines[counter] = "DWG_Name " + geht.DWG_Name; counter++;
-                            lines[counter] = "IK_Name_Alt " + geht.IK_Name_Alt.ToString(); counter++;
-                            lines[counter] = "expansionjoint " + geht.expansionjoint.ToString(); counter++;
-                            lines[counter] = "fi_stiffness " + geht.fi_stiffness.ToString(); counter++;
-                            lines[counter] = "h_factor " + geht.h_factor.ToString(); counter++;
-                            lines[counter] = "isoX " + geht.isoX.ToString(); counter++;
-                            lines[counter] = "isoY " + geht.isoY.ToString(); counter++;
-                            lines[counter] = "isoZ " + geht.isoZ.ToString(); counter++;
-                            lines[counter] = "lambda " + geht.lambda.ToString(); counter++;
-                            lines[counter] = "M1_CC1 " + geht.M1_CC1.ToString(); counter++;
-                            lines[counter] = "M1_CC2 " + geht.M1_CC2.ToString(); counter++;
-                            lines[counter] = "M1_CC3 " + geht.M1_CC3.ToString(); counter++;
-                            lines[counter] = "M2_CC1 " + geht.M2_CC1.ToString(); counter++;
-                            lines[counter] = "M2_CC2 " + geht.M2_CC2.ToString(); counter++;
-                            lines[counter] = "M2_CC3 " + geht.M2_CC3.ToString(); counter++;
-                            lines[counter] = "MatNr " + geht.MatNr.ToString(); counter++;
-                            lines[counter] = "Q1_CC1 " + geht.Q1_CC1.ToString(); counter++;
-                            lines[counter] = "Q1_CC2 " + geht.Q1_CC2.ToString(); counter++;
-                            lines[counter] = "Q1_CC3 " + geht.Q1_CC3.ToString(); counter++;
-                            lines[counter] = "Q2_CC1 " + geht.Q2_CC1.ToString(); counter++;
-                            lines[counter] = "Q2_CC2 " + geht.Q2_CC2.ToString(); counter++;
-                            lines[counter] = "Q2_CC3 " + geht.Q2_CC3.ToString(); counter++;
-                            lines[counter] = "Req " + geht.Req.ToString(); counter++;
-                            lines[counter] = "uz_stiffness " + geht.uz_stiffness.ToString(); counter++;
-                            lines[counter] = "lkmax_CC1 " + geht.lkmax_CC1.ToString(); counter++;
-                            lines[counter] = "lkmax_CC2 " + geht.lkmax_CC2.ToString(); counter++;
+                            lines[counter] = "Country " + Daten.Country.ToString(); counter++;
+                            lines[counter] = "errorID " + Daten.errorID.ToString(); counter++;
+                            lines[counter] = "CV " + Daten.CV.ToString(); counter++;
+                            lines[counter] = "DWG_Name " + Daten.DWG_Name; counter++;
+                            lines[counter] = "IK_Name_Alt " + Daten.IK_Name_Alt.ToString(); counter++;
+                            lines[counter] = "expansionjoint " + Daten.expansionjoint.ToString(); counter++;
+                            lines[counter] = "fi_stiffness " + Daten.fi_stiffness.ToString(); counter++;
+                            lines[counter] = "h_factor " + Daten.h_factor.ToString(); counter++;
+                            lines[counter] = "isoX " + Daten.isoX.ToString(); counter++;
+                            lines[counter] = "isoY " + Daten.isoY.ToString(); counter++;
+                            lines[counter] = "isoZ " + Daten.isoZ.ToString(); counter++;
+                            lines[counter] = "lambda " + Daten.lambda.ToString(); counter++;
+                            lines[counter] = "M1_CC1 " + Daten.M1_CC1.ToString(); counter++;
+                            lines[counter] = "M1_CC2 " + Daten.M1_CC2.ToString(); counter++;
+                            lines[counter] = "M1_CC3 " + Daten.M1_CC3.ToString(); counter++;
+                            lines[counter] = "M2_CC1 " + Daten.M2_CC1.ToString(); counter++;
+                            lines[counter] = "M2_CC2 " + Daten.M2_CC2.ToString(); counter++;
+                            lines[counter] = "M2_CC3 " + Daten.M2_CC3.ToString(); counter++;
+                            lines[counter] = "MatNr " + Daten.MatNr.ToString(); counter++;
+                            lines[counter] = "Q1_CC1 " + Daten.Q1_CC1.ToString(); counter++;
+                            lines[counter] = "Q1_CC2 " + Daten.Q1_CC2.ToString(); counter++;
+                            lines[counter] = "Q1_CC3 " + Daten.Q1_CC3.ToString(); counter++;
+                            lines[counter] = "Q2_CC1 " + Daten.Q2_CC1.ToString(); counter++;
+                            lines[counter] = "Q2_CC2 " + Daten.Q2_CC2.ToString(); counter++;
+                            lines[counter] = "Q2_CC3 " + Daten.Q2_CC3.ToString(); counter++;
+                            lines[counter] = "Req " + Daten.Req.ToString(); counter++;
+                            lines[counter] = "uz_stiffness " + Daten.uz_stiffness.ToString(); counter++;
+                            lines[counter] = "lkmax_CC1 " + Daten.lkmax_CC1.ToString(); counter++;
+                            lines[counter] = "lkmax_CC2 " + Daten.lkmax_CC2.ToString(); counter++;
 
                             // The output file is overwritten if it already exists.
                             System.IO.File.WriteAllLines(output, lines);
