@@ -226,8 +226,8 @@ namespace IK.Datenbank
         private Pelnotec DS2IK(DataRow dr, int beton, bool feuerw, bool altenNamenAnzeigen)
         {
             string name;
-            double fi, uz, m1, m2, q1, q2, hoehver;
-            IK_DaemDicken deckendicke;
+            double fi, uz, m1, m2, q1, q2, hoehe;
+            IK_DaemDicken daemmdicke;
             double l;
             CVTypen cv;
             bool feuerwiderstand;
@@ -357,10 +357,10 @@ namespace IK.Datenbank
             ik_stat = dr["IK_stat_typ"] is short ? Convert.ToInt32(dr["IK_stat_typ"]) : 0;
             // Lengths in the table are millimetres and become metres here. A height that is not a
             // short falls back to 0.16 m, and a length that is not a short falls back to 1 m.
-            hoehver = dr["iso_h"] is short ? Convert.ToDouble(dr["iso_h"]) / 1000 : 0.16;
+            hoehe = dr["iso_h"] is short ? Convert.ToDouble(dr["iso_h"]) / 1000 : 0.16;
 
 
-            deckendicke = (IK_DaemDicken)Convert.ToInt16(dr["iso_t"]);
+            daemmdicke = (IK_DaemDicken)Convert.ToInt16(dr["iso_t"]);
             l = dr["iso_l"] is short ? Convert.ToDouble(dr["iso_l"]) / 1000 : 1;
 
             // A cover value that is not numeric becomes CVTypen.NP, which leaves iKHTE_CV
@@ -454,10 +454,10 @@ namespace IK.Datenbank
                 // The design estimates are only computed for rows that carry the HTE columns, have
                 // static type up to 5 and are not T60. All other elements get 0 for z, ZRd and
                 // DRd.
-                if (deckendicke != IK_DaemDicken.T60 && ik_stat <= 5)
+                if (daemmdicke != IK_DaemDicken.T60 && ik_stat <= 5)
                 {
                     //Vorbemessungsformel verwenden
-                    IKz = getZ(hoehver * 1000, iKHTE_ART, iKHTE_CV, Math.Max(HTE_DZUGSTAB[0], HTE_DZUGSTAB[1]));
+                    IKz = getZ(hoehe * 1000, iKHTE_ART, iKHTE_CV, Math.Max(HTE_DZUGSTAB[0], HTE_DZUGSTAB[1]));
                     IKq = getZRd(iKHTE_ANZZUGSTAB, HTE_DZUGSTAB[0], HTE_fydk, HTE_DZUGSTAB[1], HTE_fydk_NR, HTE_CS);
                     IKb = getDRd(HTE_CS, iKHTE_ANZDRUCKSTAB, iKHTE_ART, iKHTE_ANZKBUEGEL, newKopfplatte, KXT100C3037);
                 }
@@ -497,7 +497,7 @@ namespace IK.Datenbank
                 deltaL = Convert.ToDouble(dr["IK_DELTA_L_NVW"]);
             }
 
-            Pelnotec ik = new Pelnotec(name, fi, uz, m1, m2, q1, q2, hoehver, deckendicke, l, cv, typ, fw, feuerwiderstand, lambda, disL, disR, disH, wallt, schnittArray, khut, vFix,
+            Pelnotec ik = new Pelnotec(name, fi, uz, m1, m2, q1, q2, hoehe, daemmdicke, l, cv, typ, fw, feuerwiderstand, lambda, disL, disR, disH, wallt, schnittArray, khut, vFix,
                 IKz, IKq, IKb, nameAlt, kurztext, altenNamenAnzeigenInDb, strukturobjekt,qPZ,deltaL, req);
 
             return ik;
